@@ -305,8 +305,6 @@ public class functions : MonoBehaviour {
 
 						print("eat "+eX+"-"+eY);
 						print("to "+pX+"-"+pY);
-						// Unlike applyEatData, an own piece in the path does not stop the scan
-						// here.
 						if(isInBoard(pX,pY)&&isInBoard(eX,eY)){
 							if(isEnemy(eX,eY,manager.currentTurn, manager.board)){
 								if(isEmpty(pX,pY,manager.board)){
@@ -314,6 +312,8 @@ public class functions : MonoBehaviour {
 								}else{
 									break;
 								}
+							}else if(!isEmpty(eX,eY,manager.board)){
+								break;
 							}
 						}else{
 							break;

@@ -175,8 +175,12 @@ using UnityEngine;
 		thChessManager.prevChange[count,8] = 0;
 		thChessManager.prevEat[count] = -1;
 		thChessManager.prevTurn[count] = thChessManager.currentTurn;
+		for(int i = 0; i < 3; i++){
+			thChessManager.prevCheckMateAbb[count,i] = 0;
+		}
 		for(int i = 0; i < thChessManager.numOfTeam; i++){
 			thChessManager.prevColor[count,i] = thChessManager.color[i];
+			thChessManager.prevTakeOverOf[count,i] = -1;
 		}
 		
 		switch(pointType){

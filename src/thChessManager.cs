@@ -81,7 +81,7 @@ public class thChessManager : MonoBehaviour {
 		// Sized with numOfTeam before Generate sets it, so these use the inspector value of
 		// numOfTeam.
 		prevColor = new Color[150,numOfTeam];
-		prevCheckMateAbb = new int[105,3];
+		prevCheckMateAbb = new int[150,3];
 		prevTakeOverOf = new int[150,numOfTeam];
 		for(int i = 0 ; i < 150 ; i ++) {
 			for(int j = 0 ; j < numOfTeam ; j ++) {
@@ -111,6 +111,7 @@ public class thChessManager : MonoBehaviour {
 			switch(PlayerPrefs.GetInt(Application.loadedLevelName+"NumOfTeam")) {
 			case 2:
 				numOfTeam = 2;
+				mode = "thChess2";
 				direction = new int[,] {{1,0},{-1,0}};
 				chipLeft = new int[numOfTeam];
 				loseTeam = new int[numOfTeam];
@@ -119,6 +120,7 @@ public class thChessManager : MonoBehaviour {
 				break;
 			case 4:
 				numOfTeam = 4;
+				mode = "thChess4";
 				direction = new int[,] {{1,0},{0,1},{-1,0},{0,-1}};
 				chipLeft = new int[numOfTeam];
 				loseTeam = new int[numOfTeam];
