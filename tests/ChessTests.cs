@@ -86,4 +86,31 @@ public class ChessTests
 		Assert.Equal(-1, Manager().board[0, 3, 0]);
 		Assert.Equal(0, Manager().currentTurn);
 	}
+
+	[Fact]
+	public void ResumedGameStillEndsInCheckmate()
+	{
+		Play.Run("load thChess2", Position(0, mate), "load thChess2", "click 4 4", "click 5", "quit");
+		Assert.Equal("win", Play.Sign());
+		Assert.Equal(1, Manager().loseTeam[1]);
+	}
+
+	[Fact]
+	public void CheckPastOneHundredAndFivePliesIsRecorded()
+	{
+		string[] check = (string[])mate.Clone();
+		check[7] = ". . . . . 14 . 15";
+		Play.Run("load thChess2", () => Manager().prevCount = 120, Position(0, check), "click 4 4", "click 5", "quit");
+		Assert.Equal(1, Manager().prevCheckMateAbb[121, 0]);
+	}
+
+	[Fact]
+	public void UndoAfterAnUndoneCheckmateTakesBackOnePly()
+	{
+		Play.Run("load thChess2", Position(0, mate), "click 4 4", "click 5", "tap 360 64",
+			"click 4 4", "click 0", "click 7 6", "click 0", "tap 360 64", "quit");
+		Assert.Equal(1, Manager().currentTurn);
+		Assert.Equal(0, Manager().board[2, 3, 0]);
+		Assert.Equal(1, Manager().board[6, 7, 0]);
+	}
 }

@@ -7,7 +7,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Runs the start with typed commands; an Action among them runs at that point, to look or to set up a position.</summary>
+/// <summary>Runs the start with typed commands; a delegate among them runs at that point, to look or to set up a position,
+/// and one that returns a string gives the command.</summary>
 public static class Play
 {
 	class Steps : TextReader
@@ -16,10 +17,14 @@ public static class Play
 		public Steps(object[] steps) { this.steps = new Queue<object>(steps); }
 		public override string ReadLine()
 		{
-			while (steps.Count > 0 && steps.Peek() is Action) ((Action)steps.Dequeue())();
-			if (steps.Count == 0) return null;
-			object step = steps.Dequeue();
-			return step is Func<string> ? ((Func<string>)step)() : (string)step;
+			while (steps.Count > 0)
+			{
+				object step = steps.Dequeue();
+				if (step is string) return (string)step;
+				if (step is Func<string>) return ((Func<string>)step)();
+				((Delegate)step).DynamicInvoke();
+			}
+			return null;
 		}
 	}
 
@@ -59,6 +64,17 @@ public static class Play
 	}
 
 	public static List<string> Screen() { return Host.Shown(); }
+
+	/// <summary>A click on the marker of the piece that leads to square x,y, found when the step comes.</summary>
+	public static Func<string> Marker(Func<chip> piece, int x, int y)
+	{
+		return () =>
+		{
+			chip c = piece();
+			for (int i = 0; i < c.pointNum; i++) if (c.pointData[i, 0] == x && c.pointData[i, 1] == y) return "click " + i;
+			throw new InvalidOperationException("no marker to " + x + "," + y);
+		};
+	}
 
 	/// <summary>A tap at the centre of the first GUI button drawn last frame whose line holds the text.</summary>
 	public static Func<string> TapOn(string text) { return () => "tap " + Centre(text); }
