@@ -230,7 +230,7 @@ namespace UnityEngine
 				if (r == null || !r.enabled) continue;
 				Vector3 p = cam == null ? Vector3.zero : cam.WorldToScreenPoint(o.transform.position);
 				if (cam != null && (p.x < 0 || p.x > Screen.width || p.y < 0 || p.y > Screen.height || p.z < 0)) continue;
-				lines.Add("object '" + o.name + "' at " + o.transform.position + " " + r.material.color + " " + r.material.name);
+				lines.Add("object '" + o.name + "' at " + o.transform.position + " angles " + o.transform.eulerAngles + " " + r.material.color + " " + r.material.name);
 			}
 			lines.AddRange(GUI.drawn);
 			return lines;

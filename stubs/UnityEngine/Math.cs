@@ -117,7 +117,7 @@ namespace UnityEngine
 		{
 			float d = (float)(rad * Mathf.Rad2Deg) % 360f;
 			if (d < 0) d += 360f;
-			return d > 359.9995f ? 0 : d;
+			return d > 359.9995f || d == 0 ? 0 : d;
 		}
 	}
 
