@@ -37,6 +37,7 @@ namespace UnityEngine
 			pendingTap = null;
 			pendingKeys.Clear();
 			GUI.drawn.Clear();
+			Input.mousePosition = Vector3.zero;
 			Time.time = 0;
 		}
 

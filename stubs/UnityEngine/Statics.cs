@@ -60,13 +60,15 @@ namespace UnityEngine
 	{
 		public static string path = Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt");
 		static Dictionary<string, int> values;
+		static string loadedPath;
 		internal static bool dirty;
 
 		static Dictionary<string, int> Values()
 		{
-			if (values == null)
+			if (values == null || loadedPath != path)
 			{
 				values = new Dictionary<string, int>();
+				loadedPath = path;
 				if (File.Exists(path))
 				{
 					foreach (string line in File.ReadAllLines(path))
@@ -80,7 +82,7 @@ namespace UnityEngine
 		}
 		public static int GetInt(string key) { int v; return Values().TryGetValue(key, out v) ? v : 0; }
 		public static void SetInt(string key, int value) { Values()[key] = value; dirty = true; }
-		public static void DeleteAll() { values = new Dictionary<string, int>(); dirty = true; Save(); }
+		public static void DeleteAll() { Values().Clear(); dirty = true; Save(); }
 		public static void Save()
 		{
 			if (!dirty || values == null) return;
