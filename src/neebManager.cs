@@ -150,7 +150,6 @@ public class neebManager : MonoBehaviour {
 			gameEnded = true;
 			signGUI.sign = "win";
 		} else {
-			PlaceChip();
 			functions.ChangeTurn("neeb");
 			launchTurn();
 		}

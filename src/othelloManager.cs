@@ -112,11 +112,9 @@ public class othelloManager : MonoBehaviour {
 			pointCollector.select();
 		} else if (functions.othello_applyMoveData((currentTurn + 1) % numOfTeam)) {
 			print("PASS");
-			pointCollector.ResetChip();
 			functions.ChangeTurn("othello");
 			launchTurn();
 		} else {
-			pointCollector.ResetChip();
 			gameEnded = true;
 			if (score[0] > score[1]) {
 				currentTurn = 0;

@@ -130,7 +130,7 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled && b.started)) Send(b, "Update");
 				foreach (Coroutine c in coroutines.ToList())
 				{
-					if (c.owner.destroyed || c.owner.gameObject.destroyed) c.done = true;
+					if (c.owner.destroyed) c.done = true;
 					else if (Time.time >= c.resumeAt) Step(c);
 				}
 				coroutines.RemoveAll(c => c.done);
