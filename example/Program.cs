@@ -50,6 +50,8 @@ public static class Program
 					break;
 				case "tap":
 					Host.Tap(Number(words[0]), Number(words[1]));
+					// On Android the touch lasts two frames, then the finger lifts.
+					if (Application.platform == RuntimePlatform.Android) Host.Frame(2);
 					break;
 				case "key":
 					Host.Key(rest);

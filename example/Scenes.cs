@@ -60,7 +60,7 @@ public static class Scenes
 		SideBoard("sideBoardR", -1);
 
 		GameObject conceal = Make("conceal", centre + new Vector3(0, 5, 0));
-		conceal.AddComponent<BoxCollider>();
+		conceal.AddComponent<BoxCollider>().size = new Vector3(8 * dist, 1, 8 * dist);
 		conceal.AddComponent<colliderConceal>();
 
 		Make("AdmobVNTISObject", away).AddComponent<AdmobVNTIS>();
@@ -204,17 +204,19 @@ public static class Scenes
 				block.AddComponent<clickDetect>().manager = m;
 			}
 		}
-		m.chipPref = chessKinds.Select((k, i) => Make(k, Square(-1.5f, i))).ToArray();
-		for (int i = 0; i < m.chipPref.Length; i++)
+		// The main chips beside the board, then the templates that new chips are made from, of the same make, off the board.
+		GameObject[] chips = chessKinds.Select((k, i) => Make(k, Square(-1.5f, i))).ToArray();
+		m.chipPref = chessKinds.Select(k => Make(k, away)).ToArray();
+		foreach (GameObject go in chips.Concat(m.chipPref))
 		{
-			GameObject go = m.chipPref[i];
+			int i = Array.IndexOf(chessKinds, go.name);
 			freeChip f = go.AddComponent<freeChip>();
-			f.mainChip = true;
+			f.mainChip = go == chips[i];
 			f.dexOfChip = i;
 			f.manager = m;
 			dragColor d = go.AddComponent<dragColor>();
 			d.manager = m;
-			d.chips = m.chipPref;
+			d.chips = chips;
 			d.color = teamColors;
 			go.AddComponent<Animation>();
 			go.AddComponent<Renderer>().material.color = teamColors[0];
@@ -237,6 +239,7 @@ public static class Scenes
 		s.waitTime = 1;
 		s.appTime = 1;
 		s.disapTime = 1;
+		s.skin = new GUISkin { name = "splash" };
 		s.logo = Resources.Load<Texture2D>("guiTexture/promoLikeThisGame");
 		Make("ads", Vector3.zero).AddComponent<AdsManager>();
 	}

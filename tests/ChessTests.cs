@@ -73,7 +73,7 @@ public class ChessTests
 		{
 			Assert.Equal(0, Manager().board[0, 3, 0]);
 			Assert.Equal(1, Manager().currentTurn);
-		}, Play.TapOn("guiTexture/pause"), Play.TapOn("guiTexture/restart"), "frames 1", "quit");
+		}, Play.TapOn("guiTexture/pause"), "frames 1", Play.TapOn("guiTexture/restart"), "frames 1", "quit");
 		Assert.Equal(-1, Manager().board[0, 3, 0]);
 		Assert.Equal(0, Manager().currentTurn);
 	}

@@ -26,6 +26,7 @@ public class JobTests
 			Transform placed = GameObject.Find("kon(Clone)").transform;
 			Assert.True(placed.position == Block(3, 3));
 			Assert.NotEqual(0, (int)Math.Round(placed.eulerAngles.y));
+			Assert.False(placed.FindChild("pointer").GetComponent<showHide>().show);
 		}, "click kon(Clone)", "click block 5 5", () =>
 		{
 			Assert.True(GameObject.Find("kon(Clone)").transform.position == Block(5, 5));
@@ -58,10 +59,11 @@ public class JobTests
 	[Fact]
 	public void PauseMenuOpensResumesMutesAndRestarts()
 	{
-		string output = Play.Run("load thChess2", Play.TapOn("guiTexture/pause"), () => Assert.False(Play.Script<signGUI>().enabled),
+		string output = Play.Run("load thChess2", Play.TapOn("guiTexture/pause"), "frames 1", () => Assert.False(Play.Script<signGUI>().enabled),
 			Play.TapOn("guiTexture/resumeButton"), () => Assert.False(Play.Script<pauseMenuBackground>().show),
-			"key Menu", () => Assert.True(Play.Script<pauseMenuBackground>().show),
-			Play.TapOn("guiTexture/mute0"), Play.TapOn("guiTexture/resumeButton"), "click 2 0", "click 0",
+			"key Menu", () => Assert.True(Play.Script<pauseMenuBackground>().show), "click 2 0",
+			() => Assert.True(Play.Script<thChessManager>().selectedChip == null),
+			Play.TapOn("guiTexture/mute0"), Play.TapOn("guiTexture/resumeButton"), "frames 1", "click 2 0", "click 0",
 			"key Menu", Play.TapOn("guiTexture/restart"), "frames 1", "quit");
 		Assert.Contains("AdmobVNTIS banner shown", output);
 		Assert.Contains("move from 2-0 to 3-0", output);

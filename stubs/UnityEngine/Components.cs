@@ -39,8 +39,37 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		internal override void CopyFrom(Component source, Func<Object, Object> map) { enabled = ((Collider)source).enabled; }
+		/// <summary>A unit cube, but for a BoxCollider.</summary>
+		internal virtual Vector3 Extent() { return Vector3.one; }
+
+		/// <summary>How far along the ray (direction of unit length) it is entered, or null: a box of size times the
+		/// object's scale, turned with the object.</summary>
+		internal float? Hit(Vector3 origin, Vector3 direction)
+		{
+			Quaternion back = Quaternion.Inverse(transform.rotation);
+			Vector3 o = back * (origin - transform.position), d = back * direction, s = Extent(), scale = transform.localScale;
+			float[] from = { o.x, o.y, o.z }, along = { d.x, d.y, d.z }, half = { s.x * scale.x / 2, s.y * scale.y / 2, s.z * scale.z / 2 };
+			float near = float.NegativeInfinity, far = float.PositiveInfinity;
+			for (int i = 0; i < 3; i++)
+			{
+				if (Math.Abs(along[i]) < 1e-6f)
+				{
+					if (Math.Abs(from[i]) > half[i]) return null;
+					continue;
+				}
+				float a = (-half[i] - from[i]) / along[i], b = (half[i] - from[i]) / along[i];
+				near = Math.Max(near, Math.Min(a, b));
+				far = Math.Min(far, Math.Max(a, b));
+			}
+			return near <= far && near >= 0 ? near : (float?)null;
+		}
 	}
-	public class BoxCollider : Collider { }
+	public class BoxCollider : Collider
+	{
+		public Vector3 size = Vector3.one;
+		internal override Vector3 Extent() { return size; }
+		internal override void CopyFrom(Component source, Func<Object, Object> map) { base.CopyFrom(source, map); size = ((BoxCollider)source).size; }
+	}
 	public class SphereCollider : Collider { }
 
 	public class Rigidbody : Component

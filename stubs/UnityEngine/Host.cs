@@ -19,6 +19,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
 		static GameObject pressed;
 		static Vector2? pendingTap;
+		static int tapFrames;
 		static readonly HashSet<string> pendingKeys = new HashSet<string>();
 
 		/// <summary>Registers the next level: its index is the order of registration.</summary>
@@ -104,21 +105,26 @@ namespace UnityEngine
 			c.resumeAt = wait == null ? 0 : Time.time + wait.seconds;
 		}
 
-		/// <summary>Runs frames: Start, OnMouseDrag, Update, coroutines, OnGUI, then deferred destroys and a pending level load.</summary>
+		/// <summary>Runs frames: Start, OnMouseDrag, Update, coroutines, OnGUI (lowest GUI.depth of the last frame first),
+		/// then deferred destroys and a pending level load.</summary>
 		public static void Frame(int count = 1)
 		{
 			for (int n = 0; n < count; n++)
 			{
-				GUI.tap = pendingTap;
 				if (pendingTap != null)
 				{
 					Vector2 p = pendingTap.Value;
+					bool android = Application.platform == RuntimePlatform.Android;
 					Input.mousePosition = new Vector3(p.x, Screen.height - p.y, 0);
-					if (Application.platform == RuntimePlatform.Android) Input.touches = new[] { new Touch { position = Input.mousePosition } };
-					Input.keys.Add(KeyCode.Mouse0.ToString());
+					if (android) Input.touches = new[] { new Touch { position = Input.mousePosition } };
+					if (tapFrames++ == 0) Input.keys.Add(KeyCode.Mouse0.ToString());
+					if (!android || tapFrames == 2)
+					{
+						GUI.tap = p;
+						pendingTap = null;
+					}
 				}
 				Input.keys.UnionWith(pendingKeys);
-				pendingTap = null;
 				pendingKeys.Clear();
 
 				foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled && !b.started))
@@ -135,10 +141,11 @@ namespace UnityEngine
 				}
 				coroutines.RemoveAll(c => c.done);
 				GUI.drawing = new List<string>();
-				foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled && b.started))
+				foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled && b.started).OrderBy(b => b.guiDepth).ToList())
 				{
 					GUI.Reset();
 					Send(b, "OnGUI");
+					b.guiDepth = GUI.depth;
 				}
 				GUI.drawn = GUI.drawing;
 
@@ -186,12 +193,21 @@ namespace UnityEngine
 				.Where(t => t.p.z > 0).OrderBy(t => t.p.z).Select(t => t.o).FirstOrDefault();
 		}
 
-		/// <summary>Presses the named object: the mouse moves to its screen point and it gets OnMouseDown.</summary>
+		/// <summary>Presses the named object's screen point: the mouse moves there, and the nearest enabled collider that
+		/// covers it, in front of the object or its own, gets OnMouseDown.</summary>
 		public static bool Press(string name)
 		{
 			GameObject go = Target(name);
 			if (go == null) return false;
-			if (Camera.main != null) Input.mousePosition = Camera.main.WorldToScreenPoint(go.transform.position);
+			Camera cam = Camera.main;
+			if (cam != null)
+			{
+				Vector3 p = cam.WorldToScreenPoint(go.transform.position), forward = cam.transform.rotation * Vector3.forward;
+				Input.mousePosition = p;
+				Vector3 origin = go.transform.position - forward * p.z;
+				go = objects.Where(o => o.collider != null && o.collider.enabled).Select(o => new { o, t = o.collider.Hit(origin, forward) })
+					.Where(h => h.t != null).OrderBy(h => h.t).Select(h => h.o).DefaultIfEmpty(go).First();
+			}
 			pressed = go;
 			SendTo(go, "OnMouseDown");
 			return true;
@@ -213,13 +229,19 @@ namespace UnityEngine
 			return true;
 		}
 
-		/// <summary>A tap on the next frame at a screen point in GUI coordinates (y down); also a touch on Android.</summary>
-		public static void Tap(float x, float y) { pendingTap = new Vector2(x, y); }
+		/// <summary>A tap on the next frame at a screen point in GUI coordinates (y down); on Android a touch held for the next
+		/// two frames, the tap taken on the second.</summary>
+		public static void Tap(float x, float y)
+		{
+			pendingTap = new Vector2(x, y);
+			tapFrames = 0;
+		}
 
 		/// <summary>A key held for the next frame: a KeyCode name such as Menu, or a key name such as up.</summary>
 		public static void Key(string name) { pendingKeys.Add(name); }
 
-		/// <summary>The camera, the objects with an enabled renderer that are on screen, and the GUI drawn in the last frame.</summary>
+		/// <summary>The camera, the objects with an enabled renderer that are on screen (with their texture, if any), the
+		/// enabled GUITexts and the GUI drawn in the last frame.</summary>
 		public static List<string> Shown()
 		{
 			List<string> lines = new List<string>();
@@ -231,8 +253,10 @@ namespace UnityEngine
 				if (r == null || !r.enabled) continue;
 				Vector3 p = cam == null ? Vector3.zero : cam.WorldToScreenPoint(o.transform.position);
 				if (cam != null && (p.x < 0 || p.x > Screen.width || p.y < 0 || p.y > Screen.height || p.z < 0)) continue;
-				lines.Add("object '" + o.name + "' at " + o.transform.position + " angles " + o.transform.eulerAngles + " " + r.material.color + " " + r.material.name);
+				Texture t = r.material.mainTexture;
+				lines.Add("object '" + o.name + "' at " + o.transform.position + " angles " + o.transform.eulerAngles + " " + r.material.color + " " + r.material.name + (t == null ? string.Empty : " texture=" + t.name));
 			}
+			foreach (GUIText g in objects.Select(o => o.GetComponent<GUIText>()).Where(g => g != null && g.enabled)) lines.Add("GUIText '" + g.name + "' '" + g.text + "'");
 			lines.AddRange(GUI.drawn);
 			return lines;
 		}

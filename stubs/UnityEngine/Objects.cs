@@ -123,6 +123,8 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
+		/// <summary>The GUI.depth that its last OnGUI left.</summary>
+		internal int guiDepth;
 
 		public static void print(object message) { Console.WriteLine(message); }
 

@@ -128,7 +128,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Records what it draws; a button takes the frame's tap when the tap, taken back through matrix,
-	/// lies in its rect, and the first one to take it uses it up.</summary>
+	/// lies in its rect, and the first one to take it uses it up (the host runs the lowest depth first).</summary>
 	public static class GUI
 	{
 		static readonly GUISkin defaultSkin = new GUISkin { name = "default" };
@@ -144,6 +144,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			current = null;
+			depth = 0;
 			matrix = Matrix4x4.identity;
 			color = backgroundColor = contentColor = Color.white;
 		}
