@@ -93,7 +93,8 @@ public class othelloManager : MonoBehaviour {
 
 	/// <summary>
 	/// Keeps the board for undo, counts the score and shows the current team's squares; a team
-	/// with none passes, and when neither team has one the team with more discs wins.
+	/// with none passes, and when neither team has one the team with more discs wins; on an equal
+	/// count the score stays shown and no team is named.
 	/// </summary>
 	public void launchTurn () {
 		score = new int[2];
@@ -116,12 +117,14 @@ public class othelloManager : MonoBehaviour {
 			launchTurn();
 		} else {
 			gameEnded = true;
-			if (score[0] > score[1]) {
-				currentTurn = 0;
-			} else {
-				currentTurn = 1;
+			if (score[0] != score[1]) {
+				if (score[0] > score[1]) {
+					currentTurn = 0;
+				} else {
+					currentTurn = 1;
+				}
+				signGUI.sign = "win";
 			}
-			signGUI.sign = "win";
 		}
 	}
 

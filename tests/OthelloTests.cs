@@ -66,4 +66,16 @@ public class OthelloTests
 		Assert.Equal("win", Play.Sign());
 		Assert.Contains(Play.Screen(), l => l.Contains("bg=signTexture/sign03 color=RGBA(0.95, 0.95, 0.95, 1)"));
 	}
+
+	[Fact]
+	public void AnEqualEndShowsTheScoreAndNoWinner()
+	{
+		string output = Play.Run("load othello2", Position("00 10 . . . . . .", empty, empty, empty, empty, empty, empty, "10 10 10 . . . . ."),
+			At(2, 0), "quit");
+		Assert.True(Manager().gameEnded);
+		Assert.Equal(new[] { 3, 3 }, Manager().score);
+		Assert.Equal("score", Play.Sign());
+		Assert.DoesNotContain(Play.Screen(), l => l.Contains("signTexture/sign03"));
+		Assert.DoesNotContain("interstitial", output);
+	}
 }
