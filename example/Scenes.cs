@@ -44,11 +44,11 @@ public static class Scenes
 		cam.transform.rotation = Quaternion.Euler(90, 90, 0);
 
 		GameObject script = Make("script", Vector3.zero);
-		script.AddComponent<pauseMenuBackground>();
+		script.AddComponent<pauseMenuBackground>().skin = new GUISkin { name = "pauseBackground" };
 		script.AddComponent<pauseMenuPause>();
 		script.AddComponent<pauseMenuButton>();
-		script.AddComponent<pauseMenuFrame>();
-		script.AddComponent<pauseMenuBoard>();
+		script.AddComponent<pauseMenuFrame>().skin = new GUISkin { name = "pauseFrame" };
+		script.AddComponent<pauseMenuBoard>().skin = new GUISkin { name = "pauseBoard" };
 		script.AddComponent<pauseMenuMiniBoard>();
 		script.AddComponent<rotateCameraButton>();
 		script.AddComponent<myAudio>().sounds_get = sounds.Select(s => new AudioClip { name = s }).ToArray();

@@ -84,6 +84,15 @@ public class JobTests
 		Assert.Equal("freeBoard", Application.loadedLevelName);
 	}
 
+	[Fact]
+	public void AndroidBoardListSwipesToAnotherBoard()
+	{
+		Play.Run(new[] { "--android" }, true, new object[] { "load thChess2", "frames 3", "tap 697 147", "frames 2", "press conceal" }
+			.Concat(Enumerable.Range(0, 13).Select(i => "move " + (60 + 50 * i) + " 300"))
+			.Concat(new object[] { "release", "frames 120", "tap 360 345", "frames 3", "quit" }).ToArray());
+		Assert.Equal("hos2", Application.loadedLevelName);
+	}
+
 	static bool SideBoardAt(Func<sideBoard, Vector3> target)
 	{
 		sideBoard s = GameObject.Find("sideBoardL").GetComponent<sideBoard>();

@@ -18,6 +18,7 @@ namespace UnityEngine
 		internal static bool loading;
 		static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
 		static GameObject pressed;
+		static bool held;
 		static Vector2? pendingTap;
 		static int tapFrames;
 		static readonly HashSet<string> pendingKeys = new HashSet<string>();
@@ -35,6 +36,7 @@ namespace UnityEngine
 			levels.Clear();
 			pendingLevel = null;
 			pressed = null;
+			held = false;
 			pendingTap = null;
 			pendingKeys.Clear();
 			GUI.drawn.Clear();
@@ -124,6 +126,7 @@ namespace UnityEngine
 						pendingTap = null;
 					}
 				}
+				else if (held && Application.platform == RuntimePlatform.Android) Input.touches = new[] { new Touch { position = Input.mousePosition } };
 				Input.keys.UnionWith(pendingKeys);
 				pendingKeys.Clear();
 
@@ -194,7 +197,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Presses the named object's screen point: the mouse moves there, and the nearest enabled collider that
-		/// covers it, in front of the object or its own, gets OnMouseDown.</summary>
+		/// covers it, in front of the object or its own, gets OnMouseDown. On Android the press is also a finger on the
+		/// screen at the pointer each frame until Release.</summary>
 		public static bool Press(string name)
 		{
 			GameObject go = Target(name);
@@ -209,6 +213,7 @@ namespace UnityEngine
 					.Where(h => h.t != null).OrderBy(h => h.t).Select(h => h.o).DefaultIfEmpty(go).First();
 			}
 			pressed = go;
+			held = true;
 			SendTo(go, "OnMouseDown");
 			return true;
 		}
@@ -220,6 +225,7 @@ namespace UnityEngine
 		{
 			if (pressed != null) SendTo(pressed, "OnMouseUp");
 			pressed = null;
+			held = false;
 		}
 
 		public static bool Click(string name)
