@@ -160,7 +160,7 @@ public class chip : MonoBehaviour {
 			// Markers are named by row index so deselect can find them again with FindChild.
 			for (int ct=0;ct<pointNum;ct++) {
 				// Board y grows along negative world z; each square is dist units wide.
-				GameObject obj=Instantiate(point[pointData[ct,2]],new Vector3(pointData[ct,0]*dist,2,-pointData[ct,1]*dist),Quaternion.EulerAngles(new Vector3(270,0,0))) as GameObject;
+				GameObject obj=Instantiate(point[pointData[ct,2]],new Vector3(pointData[ct,0]*dist,2,-pointData[ct,1]*dist),Quaternion.Euler(new Vector3(270,0,0))) as GameObject;
 				obj.transform.parent=this.transform;
 				obj.name=ct.ToString();
 			}
@@ -171,7 +171,7 @@ public class chip : MonoBehaviour {
 			neebManager.selectedChip.deselect();
 			neebManager.selectedChip=this;
 			for (int ct=0;ct<pointNum;ct++) {
-				GameObject obj=Instantiate(point[pointData[ct,2]],new Vector3(pointData[ct,0]*dist,2,-pointData[ct,1]*dist),Quaternion.EulerAngles(new Vector3(270,0,0))) as GameObject;
+				GameObject obj=Instantiate(point[pointData[ct,2]],new Vector3(pointData[ct,0]*dist,2,-pointData[ct,1]*dist),Quaternion.Euler(new Vector3(270,0,0))) as GameObject;
 				obj.transform.parent=this.transform;
 				obj.name=ct.ToString();
 			}
@@ -180,7 +180,7 @@ public class chip : MonoBehaviour {
 		if(othello)
 		{
 			for (int ct=0;ct<pointNum;ct++) {
-				GameObject obj=Instantiate(point[pointData[ct,2]],new Vector3(pointData[ct,0]*dist,2,-pointData[ct,1]*dist),Quaternion.EulerAngles(new Vector3(270,0,0))) as GameObject;
+				GameObject obj=Instantiate(point[pointData[ct,2]],new Vector3(pointData[ct,0]*dist,2,-pointData[ct,1]*dist),Quaternion.Euler(new Vector3(270,0,0))) as GameObject;
 				obj.transform.parent=this.transform;
 				obj.name=ct.ToString();
 			}
@@ -191,7 +191,7 @@ public class chip : MonoBehaviour {
 			manager.selectedChip.deselect();
 			manager.selectedChip=this;
 			for (int ct=0;ct<pointNum;ct++) {
-				GameObject obj=Instantiate(point[pointData[ct,2]],new Vector3(pointData[ct,0]*dist,2,-pointData[ct,1]*dist),Quaternion.EulerAngles(new Vector3(270,0,0))) as GameObject;
+				GameObject obj=Instantiate(point[pointData[ct,2]],new Vector3(pointData[ct,0]*dist,2,-pointData[ct,1]*dist),Quaternion.Euler(new Vector3(270,0,0))) as GameObject;
 				obj.transform.parent=this.transform;
 				obj.name=ct.ToString();
 			}

@@ -1622,10 +1622,9 @@ public class functions : MonoBehaviour {
 		thChess_manager.loseTeam[team]=1;
 		for(int i=0;i<8;i++){
 			for(int j=0;j<8;j++){
-				// The board is indexed [row,col], so i is y and j is x; chipOnBoard is then read
-				// as [j,i] where the move code reads [y,x].
+				// The board and chipOnBoard are both indexed [row,col], so i is y and j is x.
 				if(thChess_manager.board[i,j,0]==team){
-					thChess_manager.chipOnBoard[j,i].moved=true;
+					thChess_manager.chipOnBoard[i,j].moved=true;
 					thChess_manager.board[i,j,0]=-1;
 					thChess_manager.board[i,j,1]=-1;
 				}
@@ -1716,9 +1715,9 @@ public class functions : MonoBehaviour {
 			}
 		}
 
-		// The colours are restored only when all four channels of the first saved colour are
-		// non-zero; an entry holding a zero channel is treated as having no saved colours.
-		if(thChess_manager.prevColor[i,0].a!=0&&thChess_manager.prevColor[i,0].r!=0&&thChess_manager.prevColor[i,0].g!=0&&thChess_manager.prevColor[i,0].b!=0){
+		// The colours are restored unless the first saved colour is still the default (0,0,0,0),
+		// which marks an entry with no saved colours.
+		if(thChess_manager.prevColor[i,0]!=new Color(0,0,0,0)){
 			for(int t=0;t<thChess_manager.numOfTeam;t++){
 				thChess_manager.color[t]=thChess_manager.prevColor[i,t];
 			}

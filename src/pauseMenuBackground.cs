@@ -8,10 +8,12 @@ public class pauseMenuBackground : MonoBehaviour {
 	/// Quaternion.EulerAngles takes radians, so GUI space turns 90° and its origin moves to the
 	/// top-right corner.
 	/// </summary>
-	private Matrix4x4 normalMat = Matrix4x4.TRS(new Vector3(Screen.width,0), Quaternion.EulerAngles(new Vector3(0,0,Mathf.PI / 2)), Vector3.one);
+	private Matrix4x4 normalMat;
 	public GUISkin skin;
 	private bool loaded;
 	void Start() {
+		// Screen may not be read in a field initializer, so the matrix is made here.
+		normalMat = Matrix4x4.TRS(new Vector3(Screen.width,0), Quaternion.EulerAngles(new Vector3(0,0,Mathf.PI / 2)), Vector3.one);
 		alpha = 0;
 		if(Application.platform == RuntimePlatform.Android && !loaded) {
 			loaded = true;

@@ -56,7 +56,7 @@ public class pauseMenuBoard : MonoBehaviour {
 				boardPosY -= (Screen.width * .85f) * Time.deltaTime;
 			}
 			if(Input.GetKey("down") || Input.GetKey("right")) {
-				boardPosY += (Screen.height * .85f) * Time.deltaTime;
+				boardPosY += (Screen.width * .85f) * Time.deltaTime;
 			}
 			if(manager.alpha != 1 || GUI.backgroundColor != Color.white) {
 				GUI.backgroundColor = new Color(1,1,1,manager.alpha);

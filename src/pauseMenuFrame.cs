@@ -20,6 +20,8 @@ public class pauseMenuFrame : MonoBehaviour {
 	private int			right;
 	private float 		x	= 0.0f;
 	private float 		duration = 3.0f;
+	// OnGUI runs several times a frame and a touch lasts several frames; a store page opens once a press.
+	private bool		opened;
 	Matrix4x4			normalMatrix;
 	
 	void Start ()
@@ -51,6 +53,7 @@ public class pauseMenuFrame : MonoBehaviour {
 		GUI.skin = skin;
 
 		GUI.matrix = normalMatrix;
+		if(Input.touchCount == 0 && !Input.GetKeyDown(KeyCode.Mouse0)) { opened = false; }
 
 		if(this.manager.show)
 		{
@@ -68,14 +71,15 @@ public class pauseMenuFrame : MonoBehaviour {
 				
 				Rect		frameRect;
 
-				// Hit test in unrotated screen space, matching the rotated banner rect with its x
-				// and y swapped.
-				frameRect	= new Rect(this.pos[i], Screen.height*(0.45f), Screen.width, Screen.height*0.1f);
+				// Hit test in unrotated screen space: the rotated banner's y span from pos[i] to
+				// pos[i]+Screen.width lands on x from -pos[i] to Screen.width-pos[i].
+				frameRect	= new Rect(-this.pos[i], Screen.height*(0.45f), Screen.width, Screen.height*0.1f);
 				
 				if(frameRect.Contains(Input.mousePosition))
 				{
-					if(Input.touchCount >= 1 || Input.GetKeyDown(KeyCode.Mouse0))
+					if((Input.touchCount >= 1 || Input.GetKeyDown(KeyCode.Mouse0)) && !opened)
 					{
+						opened = true;
 						switch(i)
 						{
 						case 0:

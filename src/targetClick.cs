@@ -231,6 +231,7 @@ using UnityEngine;
 			thChessManager.prevEat[count] = thChessManager.board[pointEatY,pointEatX,0];
 			if(thChessManager.chipLeft[thChessManager.board[pointEatY,pointEatX,0]] <= 0){
 				thChessManager.loseTeam[thChessManager.board[pointEatY,pointEatX,0]] = 1;
+				thChessManager.gameEnded = true;
 			}
 			thChessManager.prevChange[count,4] = pointEatX;
 			thChessManager.prevChange[count,5] = pointEatY;

@@ -313,6 +313,8 @@ public class thChessManager : MonoBehaviour {
 					prevEat[prevCount] = currentTurn;
 					kunLose[currentTurn] = true;
 					chipLeft[currentTurn] -- ;
+					// Counted before EndTurn, whose next launchTurn writes the next entry.
+					prevCount++;
 					if (mode == "thChess2") {
 						loseTeam[currentTurn] = 1;
 						EndTurn();
@@ -323,7 +325,7 @@ public class thChessManager : MonoBehaviour {
 						for (int i = 0 ; i < numOfTeam ; i++) {
 							if (takeOverOf[i] == currentTurn) {
 								print(i+"IS TAKEOVERED BY "+danger);
-								prevTakeOverOf[prevCount,i] = takeOverOf[i];
+								prevTakeOverOf[prevCount-1,i] = takeOverOf[i];
 								// Points to the top controller, so a team taken by a team that was
 								// already taken goes straight to the final owner.
 								if (takeOverOf[danger] == danger) {
@@ -347,12 +349,11 @@ public class thChessManager : MonoBehaviour {
 						}
 						//abb
 						if (!canMove) {
-							prevCheckMateAbb[prevCount,2] = 1;
+							prevCheckMateAbb[prevCount-1,2] = 1;
 							print("ABB");
 							EndTurn();
 						}
 					}
-					prevCount++;
 				} else {
 					//now move is just check!
 					prevCheckMateAbb[prevCount,0] = 1;

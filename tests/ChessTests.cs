@@ -28,7 +28,7 @@ public class ChessTests
 	public void SelectShowsMarkersThenMoveAndCapture()
 	{
 		string output = Play.Run("load thChess2", "click 2 0",
-			() => Assert.Contains(Play.Screen(), l => l.StartsWith("object '0' at (3.74, 2, 0)")),
+			() => Assert.Contains(Play.Screen(), l => l.StartsWith("object '0' at (3.74, 2, 0) angles (270, 0, 0)")),
 			"click 0", "click 5 1", "click 0", "click 3 0", "click 1", "quit");
 		Assert.Contains("move from 2-0 to 3-0", output);
 		Assert.Contains("eat from 3-0 to 4-1", output);
@@ -63,6 +63,17 @@ public class ChessTests
 		Assert.Equal(0, Manager().takeOverOf[1]);
 		Assert.True(before / 2 + Manager().color[0] / 2 == Manager().color[1]);
 		Assert.True(Manager().color[1] == GameObject.Find("7 1").renderer.material.color);
+	}
+
+	[Fact]
+	public void PromotingCaptureOfATeamsLastPieceEndsTheGame()
+	{
+		Play.Run("load thChess4", () => Manager().chipLeft[1] = 1, Position(0, "05 . . . . . . .", ". . . . . . . .", ". . . . . . . .",
+			". . . . 00 . . .", ". . . . . 10 . .", ". . . . . . . .", ". . . . . . . .", "35 . . . . . . 25"),
+			"click 4 3", Play.Marker(() => Manager().chipOnBoard[3, 4], 5, 4), "quit");
+		Assert.Equal(6, Manager().board[4, 5, 1]);
+		Assert.Equal(1, Manager().loseTeam[1]);
+		Assert.True(Manager().gameEnded);
 	}
 
 	[Fact]

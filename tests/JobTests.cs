@@ -82,6 +82,9 @@ public class JobTests
 		}, "tap 360 640", Play.TapOn("bg=boardTexture/board000"), "frames 1", "quit");
 		Assert.Contains("open market://", output);
 		Assert.Equal("freeBoard", Application.loadedLevelName);
+		// Halfway through the banners' slide, a touch on the right half lies on the first banner, and it opens once.
+		output = Play.Run(new[] { "--android" }, true, "load thChess2", "key Menu", "frames 90", "tap 600 640", "quit");
+		Assert.Equal(new[] { "open market://details?id=com.example.boardgame" }, output.Split('\n').Where(l => l.StartsWith("open")));
 	}
 
 	[Fact]
