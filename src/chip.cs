@@ -81,17 +81,17 @@ public class chip : MonoBehaviour {
 		print ("click "+x+"-"+y);
 		if(active)
 		{
-			// Continue is true when the game has ended; clicks are then ignored.
-			bool Continue=false;
+			// Clicks are ignored once the game has ended.
+			bool ended=false;
 			if(hos)
-				Continue=this.manager.gameEnded;
+				ended=this.manager.gameEnded;
 			if(chess)
-				Continue=this.thChessManager.gameEnded;
+				ended=this.thChessManager.gameEnded;
 			if(neeb)
-				Continue=this.neebManager.gameEnded;
+				ended=this.neebManager.gameEnded;
 			if(othello)
-				Continue=this.othelloManager.gameEnded;
-			if(!Continue)
+				ended=this.othelloManager.gameEnded;
+			if(!ended)
 			{
 				if(chess)
 				{
