@@ -40,9 +40,6 @@ using UnityEngine;
 	/// marks an empty cell.
 	/// </summary>
 	private void hos_DoChange(string parentName,int fromX,int fromY,int pointToX,int pointToY,int pointType,int pointEatX,int pointEatY){
-		chip parentData = transform.parent.GetComponent<chip>();
-		int targetIndex = int.Parse(name);
-
 		GameObject.Find(parentName).GetComponent<chip>().moved = true;
 		// The undo entry goes into slot prevCount and is only committed by the increment after the
 		// switch. Every field is reset first, so no value from an older entry survives in this
