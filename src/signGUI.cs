@@ -13,7 +13,7 @@ public class signGUI : MonoBehaviour {
 	public neebManager neebManager;
 	public trainManager trainManager;
 	public othelloManager othelloManager;
-	private float xRat=0.143f,yRat=0.5f,sizeRat=0.095f;
+	private float xRat=0.5f,yRat=0.143f,sizeRat=0.095f;
 	private float xPos,yPos,size;
 	public Font font;
 	private float scorePosX,scorePosY,scoreSizeX,scoreSizeY;
@@ -45,10 +45,9 @@ public class signGUI : MonoBehaviour {
 		this.trainManager=this.GetComponent("trainManager") as trainManager;
 		this.othelloManager=this.GetComponent("othelloManager") as othelloManager;
 		size=Screen.height*sizeRat;
-		// xRat and yRat are used crossed: the horizontal centre comes from yRat (0.5) and the
-		// vertical from xRat, placing the sign 14.3% above the bottom edge.
-		xPos=Screen.width*yRat-size/2;
-		yPos=Screen.height*(1-xRat)-size/2;
+		// The sign sits centred across the screen, 14.3% above the bottom edge.
+		xPos=Screen.width*xRat-size/2;
+		yPos=Screen.height*(1-yRat)-size/2;
 		scoreSizeX=Screen.width*0.7f;
 		scoreSizeY=Screen.height*0.15f;
 		scorePosX=Screen.width*0.5f-scoreSizeX/2;
