@@ -12,7 +12,7 @@ public class pauseMenuMiniBoard : MonoBehaviour {
 	private Material[]		mat;
 	
 	public GUISkin			skin;
-	private Vector3 		resumeRat = new Vector3(100.0f/1000.0f, 900.0f/1000.0f, 100.0f/1000.0f);
+	private Vector3 		miniBoardRat = new Vector3(100.0f/1000.0f, 900.0f/1000.0f, 100.0f/1000.0f);
 	private float			left;
 	private float			top;
 	private float			width;
@@ -42,20 +42,20 @@ public class pauseMenuMiniBoard : MonoBehaviour {
 		normalMatrix	= Matrix4x4.TRS(new Vector3(Screen.width, 0, 0), Quaternion.EulerAngles(new Vector3(0, 0, 90.0f*Mathf.Deg2Rad)), Vector3.one);
 		rotatedMatrix	= Matrix4x4.TRS(new Vector3(0, Screen.height, 0), Quaternion.EulerAngles(new Vector3(0, 0, 270.0f*Mathf.Deg2Rad)), Vector3.one);
 
-		width				= Screen.width * resumeRat.z;
+		width				= Screen.width * miniBoardRat.z;
 		height				= width;
-		left				= Screen.width * resumeRat.x - width/2;
-		top					= Screen.width * (1.0f - resumeRat.y) - width/2;
+		left				= Screen.width * miniBoardRat.x - width/2;
+		top					= Screen.width * (1.0f - miniBoardRat.y) - width/2;
 	}
 	
 	void OnGUI ()
 	{
 		// Layout is recomputed every pass so it follows Screen size changes; Start's values are
 		// overwritten here.
-		width				= Screen.width * resumeRat.z;
+		width				= Screen.width * miniBoardRat.z;
 		height				= width;
-		left				= Screen.width * resumeRat.x - width/2;
-		top					= Screen.width * (1.0f - resumeRat.y) - width/2;
+		left				= Screen.width * miniBoardRat.x - width/2;
+		top					= Screen.width * (1.0f - miniBoardRat.y) - width/2;
 
 		GUI.depth = 7;
 		GUI.skin = this.skin;
