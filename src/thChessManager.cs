@@ -251,18 +251,18 @@ public class thChessManager : MonoBehaviour {
 	/// </summary>
 	public void launchTurn () {
 		bool canMove = false;
-		int X = -1;
-		int Y = -1;
+		int kunX = -1;
+		int kunY = -1;
 		//prepare for redo,undo
 		for (int i = 0 ; i < numOfTeam ; i++) {
 			prevColor[prevCount,i] = color[i];
 		}
-		//find the current kun (X,Y)
+		//find the current kun (kunX,kunY)
 		for (int i = 0 ; i < 8 ; i++) {
 			for (int j = 0 ; j < 8 ; j++) {
 				if ((board[i,j,0] == currentTurn)&&(board[i,j,1] == 5)) {
-					Y = j;
-					X = i;
+					kunX = j;
+					kunY = i;
 					// This break only leaves the inner loop; the outer loop goes on scanning the
 					// rows after it.
 					break;
@@ -271,8 +271,8 @@ public class thChessManager : MonoBehaviour {
 		}
 		signGUI.sign = "move";
 		//check
-		int danger = functions.thChess_isInDanger(board,currentTurn,Y,X);
-		if (Y != -1) {
+		int danger = functions.thChess_isInDanger(board,currentTurn,kunX,kunY);
+		if (kunX != -1) {
 			if (danger != -1) {
 				//check
 				signGUI.sign = "check";
@@ -284,7 +284,7 @@ public class thChessManager : MonoBehaviour {
 						if (board[j,i,0] == currentTurn) {
 							// Called for every own chip; safe becomes true if any of them has a
 							// move that ends the threat.
-							if(functions.thChess_applySafeMoveData(i,j,Y,X)) {
+							if(functions.thChess_applySafeMoveData(i,j,kunX,kunY)) {
 								safe = true;
 							}
 						}
@@ -295,15 +295,15 @@ public class thChessManager : MonoBehaviour {
 					signGUI.sign = "move";
 					// Checkmate: the type-5 chip is hidden and cleared from board, and the change
 					// is kept in prevChange for undo.
-					chipOnBoard[X,Y].moved = true;
-					chipOnBoard[X,Y].renderer.enabled = false;
-					board[X,Y,0] = -1;
+					chipOnBoard[kunY,kunX].moved = true;
+					chipOnBoard[kunY,kunX].renderer.enabled = false;
+					board[kunY,kunX,0] = -1;
 					prevChange[prevCount,0] = -1;
 					prevChange[prevCount,1] = -1;
 					prevChange[prevCount,2] = -1;
 					prevChange[prevCount,3] = -1;
-					prevChange[prevCount,4] = Y;
-					prevChange[prevCount,5] = X;
+					prevChange[prevCount,4] = kunX;
+					prevChange[prevCount,5] = kunY;
 					prevChange[prevCount,6] = currentTurn;
 					prevChange[prevCount,7] = 5;
 					prevChange[prevCount,8] = 0;
@@ -364,7 +364,7 @@ public class thChessManager : MonoBehaviour {
 				for (int i = 0 ; i < 8 ; i ++) {
 					for (int j = 0 ; j < 8 ; j++) {
 						if (board[j,i,0] == currentTurn) {
-							if (functions.thChess_applySafeMoveData(i,j,Y,X)) {
+							if (functions.thChess_applySafeMoveData(i,j,kunX,kunY)) {
 								canMove = true;
 							}
 						}
@@ -387,24 +387,24 @@ public class thChessManager : MonoBehaviour {
 			}
 		}
 		//count how many team is still alive
-		int teamLive = 0;
-		// Despite its name, teamLive counts beaten teams: loseTeam set in two-player mode, or
-		// takeOverOf pointing elsewhere in four-player mode.
+		int teamLost = 0;
+		// A team is beaten when loseTeam is set in two-player mode, or when takeOverOf points
+		// elsewhere in four-player mode.
 		if (mode == "thChess2") {
 			for (int i = 0 ; i < loseTeam.Length ; i ++) {
 				if (loseTeam[i] == 1) {
-					teamLive ++;
+					teamLost ++;
 				}
 			}
 		} else {
 			for (int i = 0 ; i < takeOverOf.Length ; i ++) {
 				if (takeOverOf[i] != i) {
-					teamLive ++;
+					teamLost ++;
 				}
 			}
 		}
 		// The game is won when every team but one is beaten.
-		if (teamLive == numOfTeam - 1) {
+		if (teamLost == numOfTeam - 1) {
 			signGUI.sign = "win";
 			gameEnded = true;
 		}
