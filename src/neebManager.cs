@@ -93,22 +93,22 @@ public class neebManager : MonoBehaviour {
 	public void PlaceChip () {
 		selectedChip = null;
 		int poolCount = 0;
-		for (int T = 0 ; T < 8 ; T++) {
-			for (int t = 0 ; t < 8 ; t++) {
-				if (board[T,t,0] != -1) {
-					GameObject phobj = poolingObj[poolCount];
-					phobj.transform.position = new Vector3(dist*t,.1f,-dist*T);
-					phobj.transform.rotation = Quaternion.Euler(new Vector3(270,0,0));
-					phobj.renderer.material.color = color[board[T,t,0]];
-					phobj.name = t+" "+T;
-					chip temp = phobj.GetComponent<chip>();
-					temp.ResetChip();
-					temp.x = t;
-					temp.y = T;
-					chipOnBoard[T,t] = temp;
+		for (int y = 0 ; y < 8 ; y++) {
+			for (int x = 0 ; x < 8 ; x++) {
+				if (board[y,x,0] != -1) {
+					GameObject obj = poolingObj[poolCount];
+					obj.transform.position = new Vector3(dist*x,.1f,-dist*y);
+					obj.transform.rotation = Quaternion.Euler(new Vector3(270,0,0));
+					obj.renderer.material.color = color[board[y,x,0]];
+					obj.name = x+" "+y;
+					chip piece = obj.GetComponent<chip>();
+					piece.ResetChip();
+					piece.x = x;
+					piece.y = y;
+					chipOnBoard[y,x] = piece;
 					poolCount++;
 				} else {
-					chipOnBoard[T,t] = null;
+					chipOnBoard[y,x] = null;
 				}
 			}
 		}

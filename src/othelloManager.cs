@@ -73,13 +73,13 @@ public class othelloManager : MonoBehaviour {
 	public void PlaceChip () {
 		selectedChip = null;
 		int poolCount = 0;
-		for (int T = 0 ; T < 8 ; T++) {
-			for (int t = 0 ; t < 8 ; t++) {
-				if (board[T,t,0] != -1) {
-					GameObject phobj = poolingObj[poolCount];
-					phobj.transform.position = new Vector3(dist*t,.1f,-dist*T);
-					phobj.renderer.material.color = color[board[T,t,0]];
-					phobj.name = t+" "+T;
+		for (int y = 0 ; y < 8 ; y++) {
+			for (int x = 0 ; x < 8 ; x++) {
+				if (board[y,x,0] != -1) {
+					GameObject obj = poolingObj[poolCount];
+					obj.transform.position = new Vector3(dist*x,.1f,-dist*y);
+					obj.renderer.material.color = color[board[y,x,0]];
+					obj.name = x+" "+y;
 					poolCount++;
 				}
 			}

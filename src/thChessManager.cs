@@ -199,39 +199,39 @@ public class thChessManager : MonoBehaviour {
 	public void PlaceChip () {
 		selectedChip = null;
 		int[] poolCount = new int[7];
-		for (int T = 0 ; T < 8 ; T++) {
-			for (int t = 0 ; t < 8 ; t++) {
-				if (board[T,t,0] != -1) {
-					GameObject phobj = poolingObj[board[T,t,1],poolCount[board[T,t,1]]];
+		for (int y = 0 ; y < 8 ; y++) {
+			for (int x = 0 ; x < 8 ; x++) {
+				if (board[y,x,0] != -1) {
+					GameObject obj = poolingObj[board[y,x,1],poolCount[board[y,x,1]]];
 					// Rotation follows the owning team's direction: (0,-1) gives 270, (0,1) gives
 					// 90, (-1,0) gives 180, (1,0) gives 0.
-					if (direction[board[T,t,0],0] == 0) {
-						if (direction[board[T,t,0],1] == -1) {
-							phobj.transform.position = new Vector3(dist*t,.1f,-dist*T);
-							phobj.transform.rotation = Quaternion.Euler(new Vector3(270,270,0));
+					if (direction[board[y,x,0],0] == 0) {
+						if (direction[board[y,x,0],1] == -1) {
+							obj.transform.position = new Vector3(dist*x,.1f,-dist*y);
+							obj.transform.rotation = Quaternion.Euler(new Vector3(270,270,0));
 						} else {
-							phobj.transform.position = new Vector3(dist*t,.1f,-dist*T);
-							phobj.transform.rotation = Quaternion.Euler(new Vector3(270,90,0));
+							obj.transform.position = new Vector3(dist*x,.1f,-dist*y);
+							obj.transform.rotation = Quaternion.Euler(new Vector3(270,90,0));
 						}
-					} else if (direction[board[T,t,0],0] == -1) {
-						phobj.transform.position = new Vector3(dist*t,.1f,-dist*T);
-						phobj.transform.rotation = Quaternion.Euler(new Vector3(270,180,0));
+					} else if (direction[board[y,x,0],0] == -1) {
+						obj.transform.position = new Vector3(dist*x,.1f,-dist*y);
+						obj.transform.rotation = Quaternion.Euler(new Vector3(270,180,0));
 					} else {
-						phobj.transform.position = new Vector3(dist*t,.1f,-dist*T);
-						phobj.transform.rotation = Quaternion.Euler(new Vector3(270,0,0));
+						obj.transform.position = new Vector3(dist*x,.1f,-dist*y);
+						obj.transform.rotation = Quaternion.Euler(new Vector3(270,0,0));
 					}
-					phobj.renderer.material.color = color[board[T,t,0]];
-					phobj.name = t+" "+T;
-					chip temp = phobj.GetComponent<chip>();
-					temp.ResetChip();
-					temp.x = t;
-					temp.y = T;
-					temp.active = false;
-					temp.pointNum = 0;
-					chipOnBoard[T,t] = temp;
-					poolCount[board[T,t,1]]++;
+					obj.renderer.material.color = color[board[y,x,0]];
+					obj.name = x+" "+y;
+					chip piece = obj.GetComponent<chip>();
+					piece.ResetChip();
+					piece.x = x;
+					piece.y = y;
+					piece.active = false;
+					piece.pointNum = 0;
+					chipOnBoard[y,x] = piece;
+					poolCount[board[y,x,1]]++;
 				} else {
-					chipOnBoard[T,t] = null;
+					chipOnBoard[y,x] = null;
 				}
 			}
 		}
