@@ -72,17 +72,17 @@ public class trainManager : MonoBehaviour {
 	/// heads.
 	/// </summary>
 	public void Move(int team,int step) {
-		int[] dist = new int[numOfTeam];
+		int[] oldDist = new int[numOfTeam];
 		for (int i = 0 ; i < numOfTeam ; i ++) {
 			if (i != team) {
-				dist[i] = prevDist(i,team);
+				oldDist[i] = prevDist(i,team);
 			}
 		}
-		int preChipX = nextPosOf(headPos[team,0],(headPos[team,1] - 0),step)[0];
-		int preChipY = nextPosOf(headPos[team,0],(headPos[team,1] - 0),step)[1];
+		int nextX = nextPosOf(headPos[team,0],headPos[team,1],step)[0];
+		int nextY = nextPosOf(headPos[team,0],headPos[team,1],step)[1];
 
-		headPos[team,0] = preChipX;
-		headPos[team,1] = preChipY;
+		headPos[team,0] = nextX;
+		headPos[team,1] = nextY;
 
 		//snap?
 		for (int i = 0 ; i < numOfTeam ; i++) {
@@ -93,7 +93,7 @@ public class trainManager : MonoBehaviour {
 				}
 				// If the gap grew, the head passed the opponent's head, and that opponent loses
 				// every chip.
-				if (newDist > dist[i]) {
+				if (newDist > oldDist[i]) {
 					chipLeft[i] = 0;
 				}
 			}
@@ -212,8 +212,8 @@ public class trainManager : MonoBehaviour {
 		while ((head[0] != tail[0])||(head[1] != tail[1])) {
 			print("pray "+head[0]+" "+head[1]);
 			print("Pre "+tail[0]+" "+tail[1]);
-			int preChipX = prevPosOf(head[0],(head[1] - 0),1)[0];
-			int preChipY = prevPosOf(head[0],(head[1] - 0),1)[1];
+			int preChipX = prevPosOf(head[0],head[1],1)[0];
+			int preChipY = prevPosOf(head[0],head[1],1)[1];
 			head[0] = preChipX;
 			head[1] = preChipY;
 			returnValue ++;
