@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class functions : MonoBehaviour {
 
@@ -10,8 +9,6 @@ public class functions : MonoBehaviour {
 	public static neebManager neeb_manager;
 
 	public static othelloManager othello_manager;
-
-	static Dictionary<string, int> l;
 
 	//데이터 값 할당 함수
 	public static bool applyMoveData(int x, int y, int type, int directionX, int directionY){
@@ -484,12 +481,12 @@ public class functions : MonoBehaviour {
 	/// </summary>
 	public static void LoadOldBoard(){
 		int i = manager.prevCount;
-		manager.board[manager.prevChange[i,1], manager.prevChange[i,0], 0] = manager.board[manager.prevChange[manager.prevCount,3], manager.prevChange[i,2], 0];
-		manager.board[manager.prevChange[i,1], manager.prevChange[i,0], 1] = manager.board[manager.prevChange[manager.prevCount,3], manager.prevChange[i,2], 1];
-		manager.board[manager.prevChange[manager.prevCount,3], manager.prevChange[i,2], 0] = -1;
-		manager.board[manager.prevChange[manager.prevCount,3], manager.prevChange[i,2], 1] = -1;
+		manager.board[manager.prevChange[i,1], manager.prevChange[i,0], 0] = manager.board[manager.prevChange[i,3], manager.prevChange[i,2], 0];
+		manager.board[manager.prevChange[i,1], manager.prevChange[i,0], 1] = manager.board[manager.prevChange[i,3], manager.prevChange[i,2], 1];
+		manager.board[manager.prevChange[i,3], manager.prevChange[i,2], 0] = -1;
+		manager.board[manager.prevChange[i,3], manager.prevChange[i,2], 1] = -1;
 
-		if(manager.prevChange[manager.prevCount,4]!=-1){
+		if(manager.prevChange[i,4]!=-1){
 			manager.board[manager.prevChange[i,5], manager.prevChange[i,4], 0] = manager.prevChange[i,6];
 			manager.board[manager.prevChange[i,5], manager.prevChange[i,4], 1] = manager.prevChange[i,7];
 		}
@@ -848,7 +845,7 @@ public class functions : MonoBehaviour {
 		int refX = thChess_manager.direction[thChess_manager.board[y,x,0],0];
 		int refY = thChess_manager.direction[thChess_manager.board[y,x,0],1];
 
-		int num=0;;
+		int num=0;
 
 		//make boardcopy
 		int[,,] boardCopy=new int[8,8,2];
@@ -1468,12 +1465,10 @@ public class functions : MonoBehaviour {
 
 		int teamX;
 		int teamY;
-		// This is an alias, not a copy; the method only reads the board.
-		int[,,] boardCopy=board;
 
 		// Only the sliding type 4 looks at blockers; all other types match fixed offsets and never
 		// check the board range, which is fine because toX,toY is always a board square.
-		switch(boardCopy[fromY,fromX,1]){
+		switch(board[fromY,fromX,1]){
 		case 0:
 			if(refX!=0){
 				teamX=fromX+refX;
@@ -1710,8 +1705,8 @@ public class functions : MonoBehaviour {
 		int i = thChess_manager.prevCount;
 		for(int t=0;t<thChess_manager.numOfTeam;t++){
 			// -1 means the entry holds no take-over for this team, so the current value is kept.
-			if(thChess_manager.prevTakeOverOf[thChess_manager.prevCount,t]!=-1){
-				thChess_manager.takeOverOf[t]=thChess_manager.prevTakeOverOf[thChess_manager.prevCount,t];
+			if(thChess_manager.prevTakeOverOf[i,t]!=-1){
+				thChess_manager.takeOverOf[t]=thChess_manager.prevTakeOverOf[i,t];
 			}
 		}
 
