@@ -20,8 +20,8 @@ public class functions : MonoBehaviour {
 
 
 		//hos mode
-		int leftX=-1;
-		int rightY=-1;
+		int hosX=-1;
+		int hosY=-1;
 
 		switch(type){
 		case 0:
@@ -32,9 +32,9 @@ public class functions : MonoBehaviour {
 				toX=x+directionX;
 
 				if(directionX==1){
-					rightY=7;
+					hosX=7;
 				}else{
-					rightY=0;
+					hosX=0;
 				}
 
 				for(int i=-1;i<=1;i+=2){
@@ -44,7 +44,7 @@ public class functions : MonoBehaviour {
 						if(isEmpty(toX, toY, manager.board)){
 							manager.chipOnBoard[y,x].pointData[num,0]=toX;
 							manager.chipOnBoard[y,x].pointData[num,1]=toY;
-							if(toX==rightY){
+							if(toX==hosX){
 								manager.chipOnBoard[y,x].pointData[num,2]=2;
 							}else{
 								manager.chipOnBoard[y,x].pointData[num,2]=0;
@@ -57,9 +57,9 @@ public class functions : MonoBehaviour {
 				toY=y+directionY;
 
 				if(directionY==1){
-					leftX=7;
+					hosY=7;
 				}else{
-					leftX=0;
+					hosY=0;
 				}
 
 
@@ -72,7 +72,7 @@ public class functions : MonoBehaviour {
 						if(isEmpty(toX, toY, manager.board)){
 							manager.chipOnBoard[y,x].pointData[num,0]=toX;
 							manager.chipOnBoard[y,x].pointData[num,1]=toY;
-							if(toY==leftX){
+							if(toY==hosY){
 								manager.chipOnBoard[y,x].pointData[num,2]=2;
 							}else{
 								manager.chipOnBoard[y,x].pointData[num,2]=0;
@@ -1418,7 +1418,7 @@ public class functions : MonoBehaviour {
 	public static int thChess_isInDanger(int[,,] board, int team, int x, int y){
 		int fromTeam=-1;
 		int currentTurnGap=thChess_manager.numOfTeam+1;
-		int temp;
+		int gap;
 		int[] takeOverOf = thChess_manager.takeOverOf;
 				
 		for(int i=0;i<8;i++){
@@ -1431,14 +1431,14 @@ public class functions : MonoBehaviour {
 					// last team. With 4 teams and currentTurn 2, team 3 gives 1 and team 0 gives
 					// 4-2+0 = 2.
 					if(board[j,i,0]>thChess_manager.currentTurn){
-						temp=board[j,i,0] - thChess_manager.currentTurn;
+						gap=board[j,i,0] - thChess_manager.currentTurn;
 					}else{
-						temp=thChess_manager.numOfTeam-thChess_manager.currentTurn+board[j,i,0];
+						gap=thChess_manager.numOfTeam-thChess_manager.currentTurn+board[j,i,0];
 					}
 
-					if(temp<currentTurnGap){
+					if(gap<currentTurnGap){
 						fromTeam=board[j,i,0];
-						currentTurnGap=temp;
+						currentTurnGap=gap;
 					}
 					// A gap of 1 means the very next team to move, so nothing can come sooner and
 					// the scan stops early.
@@ -1463,26 +1463,26 @@ public class functions : MonoBehaviour {
 		int refX = thChess_manager.direction[thChess_manager.board[fromY,fromX,0],0];
 		int refY = thChess_manager.direction[thChess_manager.board[fromY,fromX,0],1];
 
-		int teamX;
-		int teamY;
+		int reachX;
+		int reachY;
 
 		// Only the sliding type 4 looks at blockers; all other types match fixed offsets and never
 		// check the board range, which is fine because toX,toY is always a board square.
 		switch(board[fromY,fromX,1]){
 		case 0:
 			if(refX!=0){
-				teamX=fromX+refX;
+				reachX=fromX+refX;
 				for(int i=-1;i<=1;i+=2){
-					teamY=fromY+i;
-					if(teamX==toX&&teamY==toY){
+					reachY=fromY+i;
+					if(reachX==toX&&reachY==toY){
 						return true;
 					}
 				}
 			}else{
-				teamY=fromY+refY;
+				reachY=fromY+refY;
 				for(int i=-1;i<=1;i+=2){
-					teamX=fromX+i;
-					if(teamX==toX&&teamY==toY){
+					reachX=fromX+i;
+					if(reachX==toX&&reachY==toY){
 						return true;
 					}
 				}
@@ -1492,9 +1492,9 @@ public class functions : MonoBehaviour {
 		case 1:
 			for(int i=-1;i<=1;i+=2){
 				for(int j=-1;j<=1;j+=2){
-					teamX=fromX+i;
-					teamY=fromY+j;
-					if(teamX==toX&&teamY==toY){
+					reachX=fromX+i;
+					reachY=fromY+j;
+					if(reachX==toX&&reachY==toY){
 						return true;
 					}
 				}
@@ -1502,16 +1502,16 @@ public class functions : MonoBehaviour {
 			break;
 
 		case 2:
-			teamX=fromX+refX;
-			teamY=fromY+refY;
-			if(teamX==toX&&teamY==toY){
+			reachX=fromX+refX;
+			reachY=fromY+refY;
+			if(reachX==toX&&reachY==toY){
 				return true;
 			}
 			for(int i=-1;i<=1;i+=2){
 				for(int j=-1;j<=1;j+=2){
-					teamX=fromX+i;
-					teamY=fromY+j;
-					if(teamX==toX&&teamY==toY){
+					reachX=fromX+i;
+					reachY=fromY+j;
+					if(reachX==toX&&reachY==toY){
 						return true;
 					}
 				}
@@ -1519,14 +1519,14 @@ public class functions : MonoBehaviour {
 			break;
 
 		case 3:
-			teamX=fromX;
-			teamY=fromY;
+			reachX=fromX;
+			reachY=fromY;
 			for(int i=-1;i<=1;i+=2){
 				for(int j=1;j<=2;j++){
 					for(int k=-1;k<=1;k+=2){
-						teamX=fromX+j*i;
-						teamY=fromY+(3-j)*k;
-						if(teamX==toX&&teamY==toY){
+						reachX=fromX+j*i;
+						reachY=fromY+(3-j)*k;
+						if(reachX==toX&&reachY==toY){
 							return true;
 						}
 
@@ -1538,17 +1538,17 @@ public class functions : MonoBehaviour {
 		case 4:
 			for(int i=-1;i<=1;i+=2){
 				for(int j=1;j<=8;j++){
-					teamX=fromX+j*i;
-					teamY=fromY;
-					if(isInBoard(teamX,teamY)){
-						if(isEmpty(teamX,teamY,board)){
-							if(teamX==toX&&teamY==toY){
+					reachX=fromX+j*i;
+					reachY=fromY;
+					if(isInBoard(reachX,reachY)){
+						if(isEmpty(reachX,reachY,board)){
+							if(reachX==toX&&reachY==toY){
 								return true;
 							}
 						}else{
 							// An occupied square still counts as reachable before the ray stops,
 							// so a slider attacks the first piece in its path whatever its team.
-							if(teamX==toX&&teamY==toY){
+							if(reachX==toX&&reachY==toY){
 								return true;
 							}
 							break;
@@ -1560,15 +1560,15 @@ public class functions : MonoBehaviour {
 			}
 			for(int i=-1;i<=1;i+=2){
 				for(int j=1;j<=8;j++){
-					teamX=fromX;
-					teamY=fromY+j*i;
-					if(isInBoard(teamX,teamY)){
-						if(isEmpty(teamX,teamY,board)){
-							if(teamX==toX&&teamY==toY){
+					reachX=fromX;
+					reachY=fromY+j*i;
+					if(isInBoard(reachX,reachY)){
+						if(isEmpty(reachX,reachY,board)){
+							if(reachX==toX&&reachY==toY){
 								return true;
 							}
 						}else{
-							if(teamX==toX&&teamY==toY){
+							if(reachX==toX&&reachY==toY){
 								return true;
 							}
 							break;
@@ -1584,9 +1584,9 @@ public class functions : MonoBehaviour {
 			for(int i=-1;i<=1;i++){
 				for(int j=-1;j<=1;j++){
 					if(i!=0||j!=0){
-						teamX=fromX+i;
-						teamY=fromY+j;
-						if(teamX==toX&&teamY==toY){
+						reachX=fromX+i;
+						reachY=fromY+j;
+						if(reachX==toX&&reachY==toY){
 							return true;
 						}
 					}
@@ -1597,9 +1597,9 @@ public class functions : MonoBehaviour {
 		case 6:
 			for(int i=-1;i<=1;i+=2){
 				for(int j=-1;j<=1;j+=2){
-					teamX=fromX+i;
-					teamY=fromY+j;
-					if(teamX==toX&&teamY==toY){
+					reachX=fromX+i;
+					reachY=fromY+j;
+					if(reachX==toX&&reachY==toY){
 						return true;
 					}
 				}
