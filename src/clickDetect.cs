@@ -50,7 +50,6 @@ public class clickDetect : MonoBehaviour
 			
 		mouse=new Vector2(Input.mousePosition.x,Input.mousePosition.y);
 		Vector3 northPos=new Vector3(0,0,-1);
-		Vector3 upDirect=new Vector3(0,1,0);
 		Vector3 mouseDir=new Vector3(mouse.x-startPos.x,0,mouse.y-startPos.y);
 		// Angle to -z is 0 to 180 only; the x sign below extends it to a full turn.
 		float degree=Vector3.Angle(mouseDir,northPos);

@@ -57,7 +57,7 @@ public class dragColor : MonoBehaviour {
 		if(show) {
 				GUI.depth = 10;
 				GUI.skin = skin;
-				mouse = new Vector2(Input.mousePosition.x, Screen.height - (Input.mousePosition.y * 1));
+				mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 				for(int j = 0; j < color.Length; j++) {
 					
 					// Buttons are evenly spaced, 90° apart for 4 colours. Subtracting size/2

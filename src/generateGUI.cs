@@ -26,7 +26,7 @@ public class generateGUI : MonoBehaviour {
 	
 	void OnGUI() {
 		GUI.skin = skin;
-		mouse = new Vector2(Input.mousePosition.x, Screen.height - (Input.mousePosition.y * 1));
+		mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 		for(int i = 0; i < menu.Length; i++) {
 			// Entries are scene names. While yPos equals screen height they sit below the screen.
 			if(GUI.Button(new Rect(Screen.width - sizeX, yPos + (i * sizeY), sizeX, sizeY), menu[i])) {

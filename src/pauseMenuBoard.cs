@@ -66,7 +66,7 @@ public class pauseMenuBoard : MonoBehaviour {
 			// mouse1 holds the previous frame's pointer position, which gives the drag delta.
 			mouse2 = mouse1; //VECTOR2 POS 2
 			mouse1 = mouse; //VECTOR2 POS 1
-			mouse = new Vector2(Input.mousePosition.x, Screen.height - (Input.mousePosition.y * 1)); //VECTOR2 POS
+			mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y); //VECTOR2 POS
 			if(flip) {
 				GUI.matrix = rotatedMatrix;
 			}

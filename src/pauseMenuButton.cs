@@ -75,8 +75,6 @@ public class pauseMenuButton : MonoBehaviour {
 		this.muteButtonLeft		= Screen.width * muteRat.x - this.muteButtonWidth/2;
 		this.muteButtonTop		= Screen.width * (1.0f - muteRat.y) - this.muteButtonWidth/2;
 		
-		this.manager			= GetComponent<pauseMenuBackground>();
-		
 		this.restartTexture	  	= Resources.Load<Texture2D>("guiTexture/restart");
 		this.restartButtonSkin	= Resources.Load<GUISkin>("skin/pauseButton");
 		
