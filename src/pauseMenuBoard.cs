@@ -41,9 +41,9 @@ public class pauseMenuBoard : MonoBehaviour {
 		boardSelectTexture = new Texture2D[PlayerPrefs.GetInt ("boardNum")];
 		boardName = new Texture2D[PlayerPrefs.GetInt ("boardNum")];
 		for(int i = 0; i < PlayerPrefs.GetInt ("boardNum"); i++) {
-			string name = i.ToString("000");
-			boardSelectTexture[i] = Resources.Load<Texture2D>("boardTexture/board" + name);
-			boardName[i] = Resources.Load<Texture2D>("boardTexture/name" + name);
+			string number = i.ToString("000");
+			boardSelectTexture[i] = Resources.Load<Texture2D>("boardTexture/board" + number);
+			boardName[i] = Resources.Load<Texture2D>("boardTexture/name" + number);
 		}
 	}
 	
@@ -111,10 +111,10 @@ public class pauseMenuBoard : MonoBehaviour {
 				for(int i = 0; i < boardSelectTexture.Length; i++) {
 					// The Screen.width*boardRat.y terms cancel, leaving |boardPosY +
 					// i*width*dist|.
-					float temp = Mathf.Abs((Screen.width * boardRat.y) - (boardPosY + (Screen.width * boardRat.y) + i* width * dist));
+					float offset = Mathf.Abs((Screen.width * boardRat.y) - (boardPosY + (Screen.width * boardRat.y) + i* width * dist));
 					// Using <= means ties go to the higher index.
-					if(temp <= nearestVal) {
-						nearestVal = temp;
+					if(offset <= nearestVal) {
+						nearestVal = offset;
 						nearestDex = i;
 					}
 					
