@@ -63,7 +63,7 @@ public class pauseMenuButton : MonoBehaviour {
 		// - 0.1 places the centre near that edge.
 		this.top				= Screen.width * (1.0f - resumeRat.y) - this.width/2;
 
-		for(int i = 0 ; i < 2 ; i++)
+		for(int i = 0 ; i < muteTexture.Length ; i++)
 		{
 			this.muteTexture[i]	= Resources.Load<Texture2D>("guiTexture/mute"+i);
 		}

@@ -35,7 +35,7 @@ public class signGUI : MonoBehaviour {
 		scoreStyle.fontSize=(int)(Screen.width*0.175f);
 		scoreStyle.font=font;
 		// Loads sign00 to sign03; "win" shares sign03 with "checkMate".
-		for(int ct1=0;ct1<4;ct1++)
+		for(int ct1=0;ct1<signText.Length;ct1++)
 		{
 			signText[ct1]=Resources.Load("signTexture/sign"+ct1.ToString("00"),typeof(Texture2D)) as Texture2D;
 		}

@@ -55,7 +55,7 @@ public class trashCollider : MonoBehaviour {
 		
 		
 		
-	if (objCt < 8){
+	if (objCt < objInTrash.Length){
 	
 		objInTrash[objCt] = manager.selectedObj;
 		objCt ++;
@@ -63,16 +63,16 @@ public class trashCollider : MonoBehaviour {
 	}else{
 	
 		// When full, the oldest piece is destroyed and the rest shift down one slot, so the newest
-		// always goes to index 7.
+		// always goes to the last slot.
 		Destroy (objInTrash[0]);
 		
-		for (int i = 0;i <= 6; i ++){
+		for (int i = 0;i < objInTrash.Length - 1; i ++){
 		
 			objInTrash[i]= objInTrash[i+1];
 		
 		}
 		
-		objInTrash[7] = manager.selectedObj;
+		objInTrash[objInTrash.Length - 1] = manager.selectedObj;
 	
 	}
 	
