@@ -685,8 +685,6 @@ public class functions : MonoBehaviour {
 			break;
 
 		case 3:
-			toX=x;
-			toY=y;
 			// The knight-like jumps are (±1,±2) and (±2,±1): j picks 1 or 2 and 3-j gives the
 			// other offset.
 			for(int i=-1;i<=1;i+=2){
@@ -1117,8 +1115,6 @@ public class functions : MonoBehaviour {
 			break;
 
 		case 3:
-			toX=x;
-			toY=y;
 			for(int i=-1;i<=1;i+=2){
 				for(int j=1;j<=2;j++){
 					for(int k=-1;k<=1;k+=2){
@@ -1519,8 +1515,6 @@ public class functions : MonoBehaviour {
 			break;
 
 		case 3:
-			reachX=fromX;
-			reachY=fromY;
 			for(int i=-1;i<=1;i+=2){
 				for(int j=1;j<=2;j++){
 					for(int k=-1;k<=1;k+=2){
